@@ -121,6 +121,7 @@ namespace IAP_APP_9C.Tests
                 ui.Click("btnSetNameChip", Ui.Enter("tbNameChip", "GD32F307", f => Assert.Equal("CHIP", f.Controls.Find("tbNameChip", true)[0].Text)));
                 Assert.Equal("GD32F307", ui.Text("tbNameChip"));
                 Assert.Equal("GD32F307", ui.Saved.NameChip);
+                Assert.Contains("\n  \"NameChip\": \"GD32F307\",", File.ReadAllText(ui.Cfg));
             }
         }
 

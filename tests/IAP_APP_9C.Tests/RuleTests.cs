@@ -118,7 +118,7 @@ namespace IAP_APP_9C.Tests
         }
 
         [Fact]
-        public void Merge_BinDifferentFromHexWritesNothing()
+        public void Merge_CancelOrBinDifferentFromHexWritesNothing()
         {
             using (Ui ui = new Ui().Open())
             {
@@ -128,6 +128,8 @@ namespace IAP_APP_9C.Tests
                 app[0x80] ^= 1;
                 File.WriteAllBytes(bin, app);
                 ui.Click("btnRefreshFileShow");
+                ui.Click("btnMerge", Ui.Press("Cancel"));
+                Assert.Empty(Directory.GetFiles(Path.Combine(ui.Dir, "out")));
                 ui.Click("btnMerge", Ui.Choose(null));
                 Assert.Contains(">>>合并的IAP文件数据，与HEX文件所合并的数据，不一致！<<<", ui.Log);
                 Assert.Empty(Directory.GetFiles(Path.Combine(ui.Dir, "out")));
