@@ -59,12 +59,12 @@ namespace IAP_APP_9C
             }
         }
 
-        /// <summary> 打开文件对话框，从 path 所在的文件夹开始；取消时为null </summary>
+        /// <summary> 打开文件对话框，从 path 所在的文件夹开始（path 为空时从默认位置开始）；取消时为null </summary>
         public static string OpenFileDialog(string path, string filter)
         {
             using (OpenFileDialog ofd = new OpenFileDialog())
             {
-                ofd.InitialDirectory = Path.GetDirectoryName(path);
+                ofd.InitialDirectory = string.IsNullOrWhiteSpace(path) ? string.Empty : Path.GetDirectoryName(path);
                 ofd.Filter = filter;
                 return ofd.ShowDialog() == DialogResult.OK ? ofd.FileName : null;
             }

@@ -67,7 +67,8 @@ namespace IAP_APP_9C.Tests
                 string record = Path.Combine(ui.Dir, "edited.txt");
                 File.WriteAllText(editor, "#!/bin/sh\necho \"$1\" > \"" + record + "\"\n");
                 System.Diagnostics.Process.Start("chmod", "+x " + editor).WaitForExit();
-                Properties.Settings.Default.ExeText = Path.Combine(ui.Dir, "none.exe");
+                // 首次启动后（Mono 下）保存的 ExeText 为空
+                Properties.Settings.Default.ExeText = string.Empty;
 
                 ui.Click("bntEditCfg", Ui.Press("Yes"), Ui.Choose(editor));
                 Assert.True(Ui.WaitFile(record));
