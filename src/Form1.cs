@@ -879,8 +879,11 @@ namespace IAP_APP_9C
             }
 
             // The display is cleared after launching the editor, so values that may be edited are
-            // not shown as current. A refresh reloads them.
+            // not shown as current. A refresh reloads them. Clearing the check box is no change by
+            // the user, so its handler is detached meanwhile and the config file stays as it is.
+            this.chkCompareHexFile.CheckedChanged -= this.chkCompareHexFile_CheckedChanged;
             this.clrAllSet();
+            this.chkCompareHexFile.CheckedChanged += this.chkCompareHexFile_CheckedChanged;
         }
 
         private void btnOpenFileCfg_Click(object sender, EventArgs e)

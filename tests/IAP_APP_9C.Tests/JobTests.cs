@@ -69,11 +69,14 @@ namespace IAP_APP_9C.Tests
                 System.Diagnostics.Process.Start("chmod", "+x " + editor).WaitForExit();
                 // 首次启动后（Mono 下）保存的 ExeText 为空
                 Properties.Settings.Default.ExeText = string.Empty;
+                string text = File.ReadAllText(ui.Cfg);
 
                 ui.Click("bntEditCfg", Ui.Press("Yes"), Ui.Choose(editor));
                 Assert.True(Ui.WaitFile(record));
                 Assert.Equal(ui.Cfg, File.ReadAllText(record).Trim());
                 Assert.Equal(editor, Properties.Settings.Default.ExeText);
+                Assert.Equal(string.Empty, ui.Text("tbNameChip"));
+                Assert.Equal(text, File.ReadAllText(ui.Cfg));
 
                 File.Delete(record);
                 ui.Click("bntEditCfg");
