@@ -1299,7 +1299,7 @@ namespace IAP_APP_9C
 
             // 替换
             log.i($"{chgAddrType[(int)tnew.Type]}由<{strRaw}>Kbytes更新为<{ac.Addr0xStr}>Kbytes");
-            // Only the in-memory config is changed here. The layout rules are checked later by
+            // The new address is saved to the config file. The layout rules are checked later by
             // chkCfgOk, during merging.
             switch (tnew.Type)
             {
@@ -1322,6 +1322,8 @@ namespace IAP_APP_9C
                     return;
             }
 
+            // #WriteCfg
+            this.saveCfg(this.cfg);
             // 显示
             this.showCfg(this.cfg);
         }

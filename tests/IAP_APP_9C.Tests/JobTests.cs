@@ -155,6 +155,8 @@ namespace IAP_APP_9C.Tests
                     Assert.Equal(news[i], ui.Text("tbAddr" + names[i]));
                 }
                 Assert.DoesNotContain("前后类型不一致", ui.Log);
+                Config saved = ui.Saved;
+                Assert.Equal(news, new[] { saved.Iap, saved.App }.Concat(saved.Other).Select(a => a.Addr0xStr));
             }
         }
 
