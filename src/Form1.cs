@@ -112,7 +112,8 @@ namespace IAP_APP_9C
 
         private void btnRefreshFileShow_Click(object sender, EventArgs e)
         {
-            if (initCfg()) { refreshFile(); }
+            // getCfg checks the config and the folders again, so a mended cause enables merging.
+            if (initCfg()) { getCfg(); refreshFile(); }
         }
 
         /// <summary>
@@ -262,7 +263,7 @@ namespace IAP_APP_9C
         /// <summary>
         /// Every call first disables merging. Merging is re-enabled only through enDo once the
         /// config and both BIN folders pass validation, so any early return leaves the merge button
-        /// disabled.
+        /// disabled until 刷新文件显示 calls this again.
         /// </summary>
         private void getCfg()
         {

@@ -118,6 +118,26 @@ namespace IAP_APP_9C.Tests
         }
 
         [Fact]
+        public void Merge_RefusedThenMendedAndRefreshedMergesAgain()
+        {
+            using (Ui ui = new Ui())
+            {
+                ui.Config.PathOut = Path.Combine(ui.Dir, "later");
+                Ui.WriteBinHex(Path.Combine(ui.Dir, "iap", "boot.bin"), 0x08000000, 0x100, 1);
+                Ui.WriteBinHex(Path.Combine(ui.Dir, "app", "main.bin"), 0x08002800, 0x100, 2);
+                ui.Open();
+                ui.Click("btnRefreshFileShow");
+                ui.Click("btnMerge");
+                Assert.Contains("！PathOut 路径不存在！", ui.Log);
+
+                Directory.CreateDirectory(ui.Config.PathOut);
+                ui.Click("btnRefreshFileShow");
+                ui.Click("btnMerge", Ui.Choose(null));
+                Assert.True(File.Exists(Path.Combine(ui.Config.PathOut, "boot_main.bin")));
+            }
+        }
+
+        [Fact]
         public void Merge_CancelOrBinDifferentFromHexWritesNothing()
         {
             using (Ui ui = new Ui().Open())
