@@ -69,6 +69,8 @@ namespace IAP_APP_9C.Tests
                 System.Diagnostics.Process.Start("chmod", "+x " + editor).WaitForExit();
                 // 首次启动后（Mono 下）保存的 ExeText 为空
                 Properties.Settings.Default.ExeText = string.Empty;
+                // Mono 的文件对话框在上次的文件夹已删除时转到桌面，桌面不存在时“打开”另弹提示框
+                Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory));
                 string text = File.ReadAllText(ui.Cfg);
 
                 ui.Click("bntEditCfg", Ui.Press("Yes"), Ui.Choose(editor));

@@ -82,7 +82,9 @@ namespace IAP_APP_9C.Tests
                 last = dlg;
                 ticks = 0;
                 if (queue.Count == 0) { unexpected.Add(dlg.Text); dlg.Close(); return; }
-                queue.Dequeue()(dlg);
+                // 应答在计时器事件之外进行，应答中弹出的对话框仍由计时器处理
+                Action<Form> answer = queue.Dequeue();
+                this.Form.BeginInvoke((Action)(() => answer(dlg)));
             };
             timer.Start();
             this.Get<Button>(name).PerformClick();
