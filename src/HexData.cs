@@ -175,7 +175,7 @@ namespace IAP_APP_9C
                 #region 寻找<存储地址>的数据索引
                 // A type 04 record must be followed directly by a data record, or the whole file
                 // is rejected.
-                if (lstHsl[index].Type != HexDataType.DataRecord_00) return null;
+                if (index == lstHsl.Count || lstHsl[index].Type != HexDataType.DataRecord_00) return null;
                 if (lstHsl[index].Data == null) return null;
                 if (!flgBegin)
                 {
@@ -183,7 +183,7 @@ namespace IAP_APP_9C
                     flgBegin = true;  // 已经做出<写的判断> 不做第2次
                 }
                 // A run ends at the first record that is not a data record, such as the next type
-                // 04 or the end-of-file record.
+                // 04 or the end-of-file record, or at the end of the list.
                 do
                 {
                     limitIndex = ((uint)bb << 16) + lstHsl[index].AddrU16+(uint)lstHsl[index].Data.Length;  // 刷新界限索引
@@ -192,6 +192,7 @@ namespace IAP_APP_9C
                     index++;
                 }
                 while (
+                    index < lstHsl.Count &&
                     lstHsl[index].Type == HexDataType.DataRecord_00 &&
                     lstHsl[index].Data != null);
 
@@ -267,6 +268,7 @@ namespace IAP_APP_9C
                     index++;
                 }
                 while (
+                    index < lstHsl.Count &&
                     lstHsl[index].Type == HexDataType.DataRecord_00 &&
                     lstHsl[index].Data != null);
 

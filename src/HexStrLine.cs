@@ -154,7 +154,7 @@ namespace IAP_APP_9C
             Debug.Print(string.Format("addrU16 = 0x{0}", Convert.ToString(addrU16, 16).ToUpper().PadLeft(4, '0')));
             Debug.Print(string.Format("type = {0}", type));
             if (data == null)
-                Debug.Print(string.Format("data = {0}", null));
+                Debug.Print(string.Format("data = {0}", (object)null));
             else
                 Debug.Print(string.Format("data.Length = {0}", data.Length));
         }

@@ -59,6 +59,11 @@ namespace IAP_APP_9C.Tests
                 Assert.Equal(0x08002800 + 32, dropped.BeginLimit.Limit);
                 Assert.Equal(data.Take(32), dropped.Data);
 
+                // 没有 05 与 01 记录，最后一条是数据记录：照常读出
+                File.WriteAllLines(hex, lines.Take(3));
+                Assert.Equal(data.Take(32), new HexData(hex).Data);
+                Assert.True(new HexStrDate(":00000001FF", 0x0800).FlgValid);
+
                 // 04 记录之后不是数据记录：整个文件无效
                 File.WriteAllLines(hex, new[] { lines[0], lines[4], lines[5] });
                 HexData lone = new HexData(hex);
