@@ -223,8 +223,15 @@ namespace IAP_APP_9C
                     return false;
                 }
 
-                // The form's config is replaced only after parsing and the version check both
-                // succeed.
+                // showCfg shows Iap, App and the otherLength entries of Other, so a config without
+                // them is refused like one of another version.
+                if (cfg.Iap == null || cfg.App == null || cfg.Other == null || cfg.Other.Length != otherLength)
+                {
+                    log.e($"(cfg.Iap == null || cfg.App == null || cfg.Other == null || cfg.Other.Length != {otherLength})");
+                    return false;
+                }
+
+                // The form's config is replaced only after parsing and the checks above succeed.
                 this.cfg = cfg;
                 this.showCfg(this.cfg);
                 log.d(Color.Red, "FLASH_ErasePage，大小2KBytes, >>>init Cfg, ok");
@@ -1206,6 +1213,8 @@ namespace IAP_APP_9C
 
         private void chgAddrCfg(TypeTextEnum type)
         {
+            if (this.cfg == null) { log.e($"(this.cfg == null)"); return; }
+
             string strNewAddr = string.Empty;
             long rawAddr = 0;
 

@@ -23,6 +23,9 @@ namespace IAP_APP_9C.Tests
                 RichTextBox rtb = ui.Get<RichTextBox>("rtbLog");
                 rtb.Select(rtb.Text.IndexOf("协议版本异常2"), 6);
                 Assert.Equal(Color.Red, rtb.SelectionColor);
+                // 没有已载入的配置：设置地址只记录异常
+                ui.Click("btnSetAddrIap");
+                Assert.Contains("(this.cfg == null)", ui.Log);
 
                 ui.Config.VersionProtocol = null;
                 File.WriteAllText(ui.Cfg, Newtonsoft.Json.JsonConvert.SerializeObject(ui.Config));
