@@ -4,43 +4,43 @@ namespace IAP_APP_9C {
     /// </summary>
     public class Config {
 
-        /// <?An> 协议版本 </?An>
+        /// <summary> 协议版本 </summary>
         public string VersionProtocol { get; set; }
 
-        /// <?An> 工程名 </?An>
+        /// <summary> 工程名 </summary>
         public string NameProject { get; set; }
 
-        /// <?An> 标记是否比较hex文件 </?An>
+        /// <summary> 标记是否比较hex文件 </summary>
         public bool FlgCompareHex { get; set; }
 
-        /// <?An> IAP PATH </?An>
+        /// <summary> IAP PATH </summary>
         public string PathIap { get; set; }
 
-        /// <?An> APP PATH </?An>
+        /// <summary> APP PATH </summary>
         public string PathApp { get; set; }
 
-        /// <?An> OUT PATH </?An>
+        /// <summary> OUT PATH </summary>
         public string PathOut { get; set; }
 
-        /// <?An> 单片内存大小</?An>
+        /// <summary> 单片内存大小</summary>
         public int SizeChipKbytes { get; set; }
 
-        /// <?An> 芯片名称</?An>
+        /// <summary> 芯片名称</summary>
         public string NameChip { get; set; }
 
-        /// <?An> C2 单片机 Info</?An>
+        /// <summary> C2 单片机 Info</summary>
         public AddrComment Iap { get; set; }
 
-        /// <?An> C2 单片机 Info</?An>
+        /// <summary> C2 单片机 Info</summary>
         public AddrComment App { get; set; }
 
-        /// <?An> 其他 </?An>
+        /// <summary> 其他 </summary>
         public AddrComment[] Other { get; set; }
 
-        /// <?An> SelIndexIapFile </?An>
+        /// <summary> SelIndexIapFile </summary>
         public int SelIndexIapFile { get; set; }
 
-        /// <?An> SelIndexAppFile </?An>
+        /// <summary> SelIndexAppFile </summary>
         public int SelIndexAppFile { get; set; }
 
     }
