@@ -697,7 +697,6 @@ namespace IAP_APP_9C
             // 另存为
             string initialDirectory = cfg.PathOut;
 
-            // #FileNameInit
             string fileName = $"{fiIap.Name.Substring(0, fiIap.Name.LastIndexOf('.'))}_{fiApp.Name}";
             string path = Util.SaveFileDialog(initialDirectory, fileName, Properties.Settings.Default.FilterBin);
             if (path == null) { return; }
@@ -1068,7 +1067,6 @@ namespace IAP_APP_9C
         {
         }
 
-        // #ChangeChipInfo
         private enum PathType
         {
             Iap = 0,
@@ -1123,7 +1121,6 @@ namespace IAP_APP_9C
                     // lists.
                     this.cfg.PathIap = strNew;
                     this.saveCfg(this.cfg);
-                    // #showCfg after saveCfg
                     this.showCfg(this.cfg);
                     log.i($"更改路径 PathIap 为<{this.cfg.PathIap}>");
                     return;
@@ -1132,7 +1129,6 @@ namespace IAP_APP_9C
 
                     this.cfg.PathApp = strNew;
                     this.saveCfg(this.cfg);
-                    // #showCfg after saveCfg
                     this.showCfg(this.cfg);
                     log.i($"更改路径 PathApp 为<{this.cfg.PathApp}>");
                     return;
@@ -1141,7 +1137,6 @@ namespace IAP_APP_9C
 
                     this.cfg.PathOut = strNew;
                     this.saveCfg(this.cfg);
-                    // #showCfg after saveCfg
                     this.showCfg(this.cfg);
                     log.i($"更改路径 PathOut 为<{this.cfg.PathOut}>");
                     return;
@@ -1156,7 +1151,6 @@ namespace IAP_APP_9C
             if (this.cfg == null) { log.e($"(this.cfg == null)"); return; }
 
 
-            // #Communication
             Properties.Settings.Default.Communication = this.cfg.NameChip;
             Form frm = new FormNewNameChip();
             frm.ShowDialog();
@@ -1169,9 +1163,7 @@ namespace IAP_APP_9C
             {
                 log.i($"芯片名称由<{this.cfg.NameChip}>更新为<{Properties.Settings.Default.Communication}>");
                 this.cfg.NameChip = Properties.Settings.Default.Communication;
-                // #WriteCfg
                 this.saveCfg(this.cfg);
-                // #showCfg after saveCfg
                 this.showCfg(this.cfg);
             }
         }
@@ -1180,7 +1172,6 @@ namespace IAP_APP_9C
         {
             if (this.cfg == null) { log.e($"(this.cfg == null)"); return; }
             
-            // #Communication
             Properties.Settings.Default.Communication = this.cfg.SizeChipKbytes.ToString();
             Form frm = new FormNewSizeChip();
             frm.ShowDialog();
@@ -1202,9 +1193,7 @@ namespace IAP_APP_9C
                     // Parsing cannot fail here, because getChipSize has already accepted the same
                     // string.
                     this.cfg.SizeChipKbytes = int.Parse(s);
-                    // #WriteCfg
                     this.saveCfg(this.cfg);
-                    // #showCfg after saveCfg
                     this.showCfg(this.cfg);
                 }
             }
@@ -1267,7 +1256,6 @@ namespace IAP_APP_9C
                 return;
             }
 
-            // #Communication
             Properties.Settings.Default.Communication = strJson1;
             Form frm = new FormNewAddr();
             frm.ShowDialog();
@@ -1332,7 +1320,6 @@ namespace IAP_APP_9C
                     return;
             }
 
-            // #WriteCfg
             this.saveCfg(this.cfg);
             // 显示
             this.showCfg(this.cfg);
