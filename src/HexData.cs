@@ -22,7 +22,7 @@ namespace IAP_APP_9C
         private byte[] data = null;           // 类外只读
 
         //==============================================================================
-        private readonly bool flgReserve = true;
+        private readonly bool flgReverse = true;
 
         //==============================================================================
         /// <summary> 初始化成长 </summary>
@@ -163,7 +163,7 @@ namespace IAP_APP_9C
                 if (index == lstHsl.Count) break;// 已经做成扫描
                 ushort bb = BitConverter.ToUInt16(lstHsl[index].Data, 0);  // 在type != HexDataType.DataRecord_00时 不关心其意义
                 // The two bytes are big-endian and get swapped: 1D 00 becomes 0x1D00.
-                if (flgReserve)
+                if (flgReverse)
                 {
                     byte[] bt = new byte[] { lstHsl[index].Data[1], lstHsl[index].Data[0] };
                     bb = BitConverter.ToUInt16(bt, 0);
@@ -245,7 +245,7 @@ namespace IAP_APP_9C
                 }
                 if (index == lstHsl.Count) break;            // 已经做成扫描
                 ushort bb = BitConverter.ToUInt16(lstHsl[index].Data, 0);  // 在type != HexDataType.DataRecord_00时 不关心其意义
-                if (flgReserve)
+                if (flgReverse)
                 {
                     byte[] bt = new byte[] { lstHsl[index].Data[1], lstHsl[index].Data[0] };
                     bb = BitConverter.ToUInt16(bt, 0);

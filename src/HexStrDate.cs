@@ -28,7 +28,7 @@ namespace IAP_APP_9C
         private byte[] data = null;    //未校验为null
 
         //==============================================================================
-        private readonly bool flgReserve = true;
+        private readonly bool flgReverse = true;
 
         //==============================================================================
         /// <summary> Hex文件的一行的构造函数，Hex数据有效性由类别成员识别 </summary>
@@ -70,7 +70,7 @@ namespace IAP_APP_9C
             ushort addrWrite = BitConverter.ToUInt16(barr, 1);  // 在type != HexDataType.DataRecord_00时 不关心其意义
             // The address field is big-endian while BitConverter reads little-endian on this
             // platform, so the pair is swapped: bytes 0B 2A give 0x0B2A.
-            if (flgReserve)
+            if (flgReverse)
             {
                 byte[] bb = new byte[] { barr[2], barr[1] };
                 addrWrite = BitConverter.ToUInt16(bb, 0);

@@ -28,7 +28,7 @@ namespace IAP_APP_9C
         private byte[] data = null;    //未校验为null
 
         //==============================================================================
-        private readonly bool flgReserve = true;
+        private readonly bool flgReverse = true;
 
         //==============================================================================
         /// <summary> Hex文件的一行的构造函数，Hex数据有效性由类别成员识别 </summary>
@@ -70,7 +70,7 @@ namespace IAP_APP_9C
             addrU16 = BitConverter.ToUInt16(barr, 1);  // 在type != HexDataType.DataRecord_00时 不关心其意义
             // Only the 16-bit offset is kept, stored big-endian, so the bytes are swapped before
             // the little-endian read: 10 00 becomes 0x1000.
-            if (flgReserve)
+            if (flgReverse)
             {
                 byte[] bb = new byte[] { barr[2], barr[1] };
                 addrU16 = BitConverter.ToUInt16(bb, 0);
