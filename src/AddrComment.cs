@@ -42,7 +42,7 @@ namespace IAP_APP_9C {
             // When this check returns false, the error is recorded and the object is left with its
             // defaults: -1, "-1" and an empty Comment. Callers must test ErrStr before trusting
             // Addr0x.
-            if (Util.NotMultipleOf2KBytes(addr0x) == false)
+            if (Util.IsMultipleOf2KBytes(addr0x) == false)
             {
                 ErrStr = string.Format("地址异常：(Util.NotMultipleOf2KBytes(addr0x) == false)， is {0}", addr0xStr);
                 return;
@@ -63,7 +63,7 @@ namespace IAP_APP_9C {
         public AddrComment(long addr0x, string comment) {
             // This uses the same rule as the string overload, so both constructors reject the same
             // addresses.
-            if (Util.NotMultipleOf2KBytes(addr0x) == false)
+            if (Util.IsMultipleOf2KBytes(addr0x) == false)
             {
                 ErrStr = string.Format("地址异常：(Util.NotMultipleOf2KBytes(addr0x) == false)， is {0}", Util.ConvertTo0x8(addr0x));
                 return;

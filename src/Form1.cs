@@ -522,8 +522,8 @@ namespace IAP_APP_9C
 
             // Option IROM1 基础数据
             BgLim chip = new BgLim(iapDefault.Addr0x, iapDefault.Addr0x + sizeChip);
-            if (!Util.NotMultipleOf2KBytes(chip.Begin)) { log.e($"(Util.NotMultipleOf2KBytes(chip.Begin) == false), is {chip.BeginStr}"); return false; }
-            if (!Util.NotMultipleOf2KBytes(chip.Limit)) { log.e($"(Util.NotMultipleOf2KBytes(chip.Limit) == false), is {chip.LimitStr}"); return false; }
+            if (!Util.IsMultipleOf2KBytes(chip.Begin)) { log.e($"(Util.NotMultipleOf2KBytes(chip.Begin) == false), is {chip.BeginStr}"); return false; }
+            if (!Util.IsMultipleOf2KBytes(chip.Limit)) { log.e($"(Util.NotMultipleOf2KBytes(chip.Limit) == false), is {chip.LimitStr}"); return false; }
 
             // 配置基础参数检查
             if (cfg.NameChip == null)                                   { log.e($"(NameChip == null)"); return false; }
@@ -545,10 +545,10 @@ namespace IAP_APP_9C
 
 
             // 地址检查
-            if (!Util.NotMultipleOf2KBytes(cfg.App.Addr0x)) { log.e($"(Util.NotMultipleOf2KBytes(cfg.App.Addr0x) == false), is {cfg.App.Addr0xStr}"); return false; }
-            if (!Util.NotMultipleOf2KBytes(cfg.Other[0].Addr0x)) { log.e($"(Util.NotMultipleOf2KBytes(cfg.Other[0].Addr0x) == false), is {cfg.Other[0].Addr0xStr}"); return false; }
-            if (!Util.NotMultipleOf2KBytes(cfg.Other[1].Addr0x)) { log.e($"(Util.NotMultipleOf2KBytes(cfg.Other[1].Addr0x) == false), is {cfg.Other[1].Addr0xStr}"); return false; }
-            if (!Util.NotMultipleOf2KBytes(cfg.Other[2].Addr0x)) { log.e($"(Util.NotMultipleOf2KBytes(cfg.Other[2].Addr0x) == false), is {cfg.Other[2].Addr0xStr}"); return false; }
+            if (!Util.IsMultipleOf2KBytes(cfg.App.Addr0x)) { log.e($"(Util.NotMultipleOf2KBytes(cfg.App.Addr0x) == false), is {cfg.App.Addr0xStr}"); return false; }
+            if (!Util.IsMultipleOf2KBytes(cfg.Other[0].Addr0x)) { log.e($"(Util.NotMultipleOf2KBytes(cfg.Other[0].Addr0x) == false), is {cfg.Other[0].Addr0xStr}"); return false; }
+            if (!Util.IsMultipleOf2KBytes(cfg.Other[1].Addr0x)) { log.e($"(Util.NotMultipleOf2KBytes(cfg.Other[1].Addr0x) == false), is {cfg.Other[1].Addr0xStr}"); return false; }
+            if (!Util.IsMultipleOf2KBytes(cfg.Other[2].Addr0x)) { log.e($"(Util.NotMultipleOf2KBytes(cfg.Other[2].Addr0x) == false), is {cfg.Other[2].Addr0xStr}"); return false; }
 
             // Each region runs from its own address up to the next one's address. The last Other
             // region runs to the chip limit, so the regions tile the chip with no gaps.
@@ -1286,7 +1286,7 @@ namespace IAP_APP_9C
             // 2-KByte alignment test that chkCfgOk applies.
             long newAddr = Util.GetAddr0x(strNewAddr);
             if (newAddr == -1) { log.e($"请确认您输入的地址格式为0xDDDDDDDD,<{strNewAddr}>"); return; }
-            if (!Util.NotMultipleOf2KBytes(newAddr)) { log.e($"请确认您输入的地址是2KBytes的倍数,<{strNewAddr}>"); return; }
+            if (!Util.IsMultipleOf2KBytes(newAddr)) { log.e($"请确认您输入的地址是2KBytes的倍数,<{strNewAddr}>"); return; }
 
             // With the same address and the same comment there is nothing to update.
             if (newAddr == rawAddr && tt.Comment.Equals(tnew.Comment)) { return; }

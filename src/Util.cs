@@ -19,8 +19,8 @@ namespace IAP_APP_9C
             return Convert.ToInt64(str.Substring(2), 16);
         }
 
-        /// <summary> 地址是2KBytes的倍数时为true（调用者均按此理解） </summary>
-        public static bool NotMultipleOf2KBytes(long addr) => addr % (2 * 1024) == 0;
+        /// <summary> 地址是2KBytes的倍数时为true </summary>
+        public static bool IsMultipleOf2KBytes(long addr) => addr % (2 * 1024) == 0;
 
         /// <summary> 8位大写十六进制，不带0x </summary>
         public static string ConvertTo0x8(long value) => Convert.ToString(value, 16).ToUpper().PadLeft(8, '0');
