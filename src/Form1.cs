@@ -305,23 +305,23 @@ namespace IAP_APP_9C
                 return;
             }
 
-            bool flg1 = false;
+            bool flgSelIndexReset = false;
             
             // 判断存储的选择序号是否在文件个数范围内
             if (this.cfg.SelIndexIapFile < 0 || !(this.cfg.SelIndexIapFile < fisIap.Length))
             {
                 this.cfg.SelIndexIapFile = 0;
-                flg1 = true;
+                flgSelIndexReset = true;
             }
 
             // 判断存储的选择序号是否在文件个数范围内
             if (this.cfg.SelIndexAppFile < 0 || !(this.cfg.SelIndexAppFile < fisApp.Length))
             {
                 this.cfg.SelIndexAppFile = 0;
-                flg1 = true;
+                flgSelIndexReset = true;
             }
 
-            if(flg1)
+            if(flgSelIndexReset)
             {
                 this.saveCfg(this.cfg);
                 this.showCfg(this.cfg);
@@ -357,15 +357,15 @@ namespace IAP_APP_9C
         private bool getChipSize(string s, ref int chipSize)
         {
             // 去掉字符首尾空格
-            string s1 = s.Trim();
+            string strSize = s.Trim();
 
             // At least two digits with no leading zero. Signs, spaces inside the number, hex and
             // single-digit values are all rejected before parsing.
             string pattern = @"^[1-9]{1}[0-9]{1,}$";
 
-            if (!Regex.IsMatch(s1, pattern))
+            if (!Regex.IsMatch(strSize, pattern))
             {
-                log.e($"芯片大小设置异常：\r\n\t<{s1}>");
+                log.e($"芯片大小设置异常：\r\n\t<{strSize}>");
                 return false;
             }
 
@@ -375,11 +375,11 @@ namespace IAP_APP_9C
             // is caught here.
             try
             {
-                sizeKBytes = int.Parse(s1);
+                sizeKBytes = int.Parse(strSize);
             }
             catch
             {
-                log.e($"芯片大小<{s1}>异常，int.Parse({s1})。");
+                log.e($"芯片大小<{strSize}>异常，int.Parse({strSize})。");
                 return false;
             }
 
@@ -422,25 +422,25 @@ namespace IAP_APP_9C
                 return;
             }
 
-            bool flg1 = false;
+            bool flgSelIndexReset = false;
 
             // 判断存储的选择序号是否在文件个数范围内
             if (this.cfg.SelIndexIapFile < 0 || !(this.cfg.SelIndexIapFile < fisIap.Length))
             {
                 this.cfg.SelIndexIapFile = 0;
-                flg1 = true;
+                flgSelIndexReset = true;
             }
 
             // 判断存储的选择序号是否在文件个数范围内
             if (this.cfg.SelIndexAppFile < 0 || !(this.cfg.SelIndexAppFile < fisApp.Length))
             {
                 this.cfg.SelIndexAppFile = 0;
-                flg1 = true;
+                flgSelIndexReset = true;
             }
 
             // A clamped index is saved before the combos are filled. updateCbo then selects a
             // valid item.
-            if (flg1) { this.saveCfg(this.cfg); }
+            if (flgSelIndexReset) { this.saveCfg(this.cfg); }
 
             this.fisIap = fisIap;
             this.fisApp = fisApp;
@@ -454,10 +454,10 @@ namespace IAP_APP_9C
         /// </summary>
         private void saveCfg(Config cfg)
         {
-            string strJson1 = null;
+            string strJson = null;
             try
             {
-                strJson1 = JsonConvert.SerializeObject(cfg);
+                strJson = JsonConvert.SerializeObject(cfg);
             }
             catch (Exception ex)
             {
@@ -465,16 +465,16 @@ namespace IAP_APP_9C
                 return;
             }
 
-            string strJson2 = Util.FormatJson(strJson1);
-            if (strJson2 == null)
+            string strJsonFormat = Util.FormatJson(strJson);
+            if (strJsonFormat == null)
             {
-                log.e($"格式化JSON字符串，异常：{strJson1} => {strJson2}");
+                log.e($"格式化JSON字符串，异常：{strJson} => {strJsonFormat}");
                 return;
             }
 
             try
             {
-                File.WriteAllText(Properties.Settings.Default.FileConfig, strJson2);
+                File.WriteAllText(Properties.Settings.Default.FileConfig, strJsonFormat);
             }
             catch (Exception ex)
             {
@@ -1245,10 +1245,10 @@ namespace IAP_APP_9C
 
 
             // 打包
-            string strJson1 = null;
+            string strJson = null;
             try
             {
-                strJson1 = JsonConvert.SerializeObject(tt);
+                strJson = JsonConvert.SerializeObject(tt);
             }
             catch (Exception ex)
             {
@@ -1256,7 +1256,7 @@ namespace IAP_APP_9C
                 return;
             }
 
-            Properties.Settings.Default.Communication = strJson1;
+            Properties.Settings.Default.Communication = strJson;
             Form frm = new FormNewAddr();
             frm.ShowDialog();
             if (Properties.Settings.Default.Communication.Equals(string.Empty)) { return; }

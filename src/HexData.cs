@@ -216,7 +216,7 @@ namespace IAP_APP_9C
             bl = getBgLim(lstHsl); if (bl == null) return null;
 
             // === === === 
-            byte[] barr_temp = new byte[bl.Limit-bl.Begin];
+            byte[] barr = new byte[bl.Limit-bl.Begin];
             // The buffer spans Begin to Limit in one piece, so gaps between segments stay zero.
             // The sample range needs 0x0200FDA0 bytes, about 32 MB.
             Debug.Print(string.Format("barr[{0} = 0x{1}], [Begin, Limit) = [0x{2}, Limit = 0x{3})",
@@ -263,7 +263,7 @@ namespace IAP_APP_9C
                 {
                     // A record that does not fit the buffer rejects the whole image rather than
                     // being skipped.
-                    if (!barrSet(ref barr_temp, bb, lstHsl[index], addrMinus)) return null;
+                    if (!barrSet(ref barr, bb, lstHsl[index], addrMinus)) return null;
                     indexLimit = ((uint)bb << 16) + lstHsl[index].AddrU16 + (uint)lstHsl[index].Data.Length;  // 刷新界限索引
                     index++;
                 }
@@ -277,7 +277,7 @@ namespace IAP_APP_9C
             // The end of the last copied record must land exactly on the Limit computed earlier.
             if (indexLimit != bl.Limit) return null;
 
-            return barr_temp;
+            return barr;
         }
 
         // === === === 
