@@ -134,7 +134,7 @@ namespace IAP_APP_9C
             cbo.DisplayMember = nameof(FileInfo.Name);
             cbo.SelectedIndex = selectedIndex;
             tbTime.Text = fis[cbo.SelectedIndex].LastWriteTime.ToString();
-            tbCnt.Text = $@"{cbo.SelectedIndex + 1}/{fis.Length.ToString()}";
+            tbCnt.Text = $@"{cbo.SelectedIndex + 1}/{fis.Length}";
         }
 
         /// <summary>
@@ -701,7 +701,7 @@ namespace IAP_APP_9C
             string path = Util.SaveFileDialog(initialDirectory, fileName, Properties.Settings.Default.FilterBin);
             if (path == null) { return; }
 
-            string dir = System.IO.Path.GetDirectoryName(path);
+            string dir = Path.GetDirectoryName(path);
             // If the user saves into another folder, that folder becomes the new PathOut and is
             // written to the config file.
             if (!dir.Equals(cfg.PathOut))
@@ -720,8 +720,8 @@ namespace IAP_APP_9C
 
             // IAP bytes go at offset 0. The size check above guarantees they end at or before
             // Iap.Size, so they cannot overlap the APP copy.
-            System.Array.Copy(barrIap, barrSave, barrIap.Length);
-            System.Array.Copy(barrApp, 0, barrSave, sizeAddr.Iap.Size, barrApp.Length);
+            Array.Copy(barrIap, barrSave, barrIap.Length);
+            Array.Copy(barrApp, 0, barrSave, sizeAddr.Iap.Size, barrApp.Length);
 
             // When HEX comparison is on, a mismatch returns before WriteAllBytes, so no merged
             // file is written.
@@ -770,7 +770,7 @@ namespace IAP_APP_9C
             
             log.i($"IAP文件：<{fiIap.Name}>");
             log.i($"APP文件：<{fiApp.Name}>");
-            log.i($" 已保存：<{System.IO.Path.GetFileName(path)}>");
+            log.i($" 已保存：<{Path.GetFileName(path)}>");
             log.i(Color.Green, $" <{path}>");
 
             log.d($">>>");
@@ -1031,7 +1031,7 @@ namespace IAP_APP_9C
 
             this.tbTimeFileIap.Text = this.fisIap[this.cfg.SelIndexIapFile].LastWriteTime.ToString();
 
-            this.tbCntFilesIap.Text = $@"{this.cfg.SelIndexIapFile + 1}/{this.fisIap.Length.ToString()}";
+            this.tbCntFilesIap.Text = $@"{this.cfg.SelIndexIapFile + 1}/{this.fisIap.Length}";
         }
         
 
@@ -1060,7 +1060,7 @@ namespace IAP_APP_9C
 
             this.tbTimeFileApp.Text = this.fisApp[this.cfg.SelIndexAppFile].LastWriteTime.ToString();
 
-            this.tbCntFilesApp.Text = $@"{this.cfg.SelIndexAppFile + 1}/{this.fisApp.Length.ToString()}";
+            this.tbCntFilesApp.Text = $@"{this.cfg.SelIndexAppFile + 1}/{this.fisApp.Length}";
         }
 
         private void btnIapAppH_Click(object sender, EventArgs e)
