@@ -517,8 +517,7 @@ namespace IAP_APP_9C
             int sizeChip = 0;
             // The stored int is turned back into a string so it goes through the same text
             // validation as user input.
-            bool flg = this.getChipSize(cfg.SizeChipKbytes.ToString(), ref sizeChip);
-            if (!flg) { return false; }
+            if (!this.getChipSize(cfg.SizeChipKbytes.ToString(), ref sizeChip)) { return false; }
 
             // Option IROM1 基础数据
             BgLim chip = new BgLim(iapDefault.Addr0x, iapDefault.Addr0x + sizeChip);
@@ -695,10 +694,8 @@ namespace IAP_APP_9C
 
             // * 保存合并后的文件
             // 另存为
-            string initialDirectory = cfg.PathOut;
-
             string fileName = $"{fiIap.Name.Substring(0, fiIap.Name.LastIndexOf('.'))}_{fiApp.Name}";
-            string path = Util.SaveFileDialog(initialDirectory, fileName, Properties.Settings.Default.FilterBin);
+            string path = Util.SaveFileDialog(cfg.PathOut, fileName, Properties.Settings.Default.FilterBin);
             if (path == null) { return; }
 
             string dir = Path.GetDirectoryName(path);
@@ -737,9 +734,8 @@ namespace IAP_APP_9C
                 BgLim blIap = new BgLim(sizeAddr.Iap.Begin, sizeAddr.Iap.Begin + barrIap.Length);
                 BgLim blApp = new BgLim(sizeAddr.App.Begin, sizeAddr.App.Begin + barrApp.Length);
 
-                bool flgBinEquHex = this.chkBinEquHex(barrIap, blIap, fiIapHex,
-                    barrApp, blApp, fiAppHex);
-                if (flgBinEquHex == false)
+                if (!this.chkBinEquHex(barrIap, blIap, fiIapHex,
+                    barrApp, blApp, fiAppHex))
                 {
                     // 警示
                     log.e(Color.Red, ">>>合并的IAP文件数据，与HEX文件所合并的数据，不一致！<<<");
@@ -813,13 +809,9 @@ namespace IAP_APP_9C
 
             // The Base64 strings are equal exactly when the byte arrays are equal, so this is a
             // whole-content byte comparison.
-            string s4Iap = Convert.ToBase64String(hdIap.Data);
-            string s4BarrIap = Convert.ToBase64String(barrIap);
-            if (!s4Iap.Equals(s4BarrIap)) { return false; }
+            if (!Convert.ToBase64String(hdIap.Data).Equals(Convert.ToBase64String(barrIap))) { return false; }
 
-            string s4App = Convert.ToBase64String(hdApp.Data);
-            string s4BarrApp = Convert.ToBase64String(barrApp);
-            if (!s4App.Equals(s4BarrApp)) { return false; }
+            if (!Convert.ToBase64String(hdApp.Data).Equals(Convert.ToBase64String(barrApp))) { return false; }
 
             return true;
         }
@@ -862,8 +854,7 @@ namespace IAP_APP_9C
             {
                 log.e($"文件文档编辑器不存在：<{pathExeText}>");
 
-                DialogResult dr = MessageBox.Show($"文件文档编辑器不存在：<{pathExeText}>，是否设置？", "是否设置文本编辑器：", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
-                if (dr != DialogResult.Yes) { return; }
+                if (MessageBox.Show($"文件文档编辑器不存在：<{pathExeText}>，是否设置？", "是否设置文本编辑器：", MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes) { return; }
 
                 pathExeText = Util.OpenFileDialog(pathExeText, Properties.Settings.Default.FilterExe);
                 if (pathExeText == null) { return; }
@@ -1105,8 +1096,7 @@ namespace IAP_APP_9C
             string strNew = string.Empty;
             // Only an OK result with an existing folder changes the config. Choosing the same
             // folder does nothing.
-            DialogResult dr = Util.GetFolderPath(strRaw, desc, ref strNew);
-            if (dr != DialogResult.OK) { return; }
+            if (Util.GetFolderPath(strRaw, desc, ref strNew) != DialogResult.OK) { return; }
 
             // 校验新的路径
             if (!Directory.Exists(strNew)) { log.e($"(Directory.Exists(path) == false),<{strNew}>"); return; }
@@ -1152,8 +1142,7 @@ namespace IAP_APP_9C
 
 
             Properties.Settings.Default.Communication = this.cfg.NameChip;
-            Form frm = new FormNewNameChip();
-            frm.ShowDialog();
+            new FormNewNameChip().ShowDialog();
             // The reply is compared with the current name, so an unchanged name is neither logged
             // nor saved.
             if (Properties.Settings.Default.Communication.Equals(string.Empty)) { return; }
@@ -1173,8 +1162,7 @@ namespace IAP_APP_9C
             if (this.cfg == null) { log.e($"(this.cfg == null)"); return; }
             
             Properties.Settings.Default.Communication = this.cfg.SizeChipKbytes.ToString();
-            Form frm = new FormNewSizeChip();
-            frm.ShowDialog();
+            new FormNewSizeChip().ShowDialog();
             if (Properties.Settings.Default.Communication.Equals(string.Empty)) { return; }
 
             string s = Properties.Settings.Default.Communication.Trim();
@@ -1182,8 +1170,7 @@ namespace IAP_APP_9C
             int newSize = 0;
             // The same validation as for config load applies, so a size saved here also passes
             // chkCfgOk.
-            bool flg = this.getChipSize(s, ref newSize);
-            if (!flg) { log.e($"请确认您设置的芯片大小是否正确！<{s}>"); }
+            if (!this.getChipSize(s, ref newSize)) { log.e($"请确认您设置的芯片大小是否正确！<{s}>"); }
             else
             {
                 // The comparison is on the trimmed text, so an equal number needs no save.
@@ -1257,8 +1244,7 @@ namespace IAP_APP_9C
             }
 
             Properties.Settings.Default.Communication = strJson;
-            Form frm = new FormNewAddr();
-            frm.ShowDialog();
+            new FormNewAddr().ShowDialog();
             if (Properties.Settings.Default.Communication.Equals(string.Empty)) { return; }
 
             // 转换分析
