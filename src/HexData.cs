@@ -47,7 +47,7 @@ namespace IAP_APP_9C
                 // below only see records that parsed.
                 if (hsl.FlgValid) 
                 {
-                    lstHsl.Add(new HexStrLine(item));
+                    lstHsl.Add(hsl);
                 }
             }
 
