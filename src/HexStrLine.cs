@@ -100,7 +100,7 @@ namespace IAP_APP_9C
                 str = match.Groups[1].ToString();
 
                 // <<3.3>> 
-                MatchCollection mtchs = Regex.Matches(str, @"\w{" + 2 + "}");
+                MatchCollection mtchs = Regex.Matches(str, @"\w{2}");
 
                 // <<3.4>> 
                 string[] arrStr = mtchs.Cast<Match>().Select(m => m.Groups[0].Value).ToArray();
